@@ -62,7 +62,6 @@ namespace UnityEngine {
 		public T AddComponent<T>() where T : Component, new() {
 			T part = new T();
 			part.gameObject = this;
-			part.name = name;
 			if (part is Transform) {
 				components.Remove(transform);
 				transform = part as Transform;
