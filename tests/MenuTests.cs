@@ -79,6 +79,9 @@ public class MenuTests {
 		Assert.Empty(File.ReadAllText("PlayerPrefs.txt"));
 		Game.Launch(Directory.GetCurrentDirectory(), "wait 0.04");
 		Assert.Contains("cPos0\tClassic 0", File.ReadAllText("PlayerPrefs.txt"));
+		Application.LoadLevel("MainMenu");
+		Assert.Contains("playButton1: Classic", Game.Run("wait 0.04", "show"));
+		Assert.Contains("playButton1: No Walls", Game.Run("click mode", "show"));
 	}
 
 	[Fact]

@@ -105,6 +105,8 @@ public class PlayTests {
 	[Fact]
 	public void ARecordIsNamedSavedAndListedAtTheNextLaunch() {
 		Game.Open("GamePlay");
+		// Deleting the scores forgets the mode too; the game played is still Classic.
+		RankingController.Delete();
 		Stack(1);
 		Game.Run("wait 4");
 		GameObject.Find("GamePlayScripts").GetComponent<GameOverController>().GameOver();

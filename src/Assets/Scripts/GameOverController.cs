@@ -67,7 +67,7 @@ public class GameOverController : MonoBehaviour {
 		int pointsInt;
 		int.TryParse (points, out pointsInt);
 		GameObject.Find("GamePlayScripts").GetComponent<MenuControl>().ShowAd();
-		if (PlayerPrefs.GetString ("gameMode") == "GamePlay") {
+		if (PlayerPrefs.GetString ("gameMode") != "NoWall") {
 			if (RankingClassic.IsRanked (pointsInt)) {
 				RankingClassic.SetCurrentPoints (pointsInt);
 				Application.LoadLevel ("NewRecord");

@@ -23,7 +23,7 @@ public class MenuControl : MonoBehaviour {
 			Text pb1 = GameObject.Find ("playButton1").GetComponent<Text> ();
 			Text pb2 = GameObject.Find ("playButton2").GetComponent<Text> ();
 			string txt;
-			if (selectedMode == "GamePlay")
+			if (selectedMode != "NoWall")
 				txt = "Classic";
 			else
 				txt = "No Walls";
@@ -82,7 +82,7 @@ public class MenuControl : MonoBehaviour {
 		Text pb1 = GameObject.Find ("playButton1").GetComponent<Text> ();
 		Text pb2 = GameObject.Find ("playButton2").GetComponent<Text> ();
 		string txt;
-		if (selectedMode == "GamePlay") {
+		if (selectedMode != "NoWall") {
 			selectedMode = "NoWall";
 			txt = "No Walls";
 		} else {

@@ -12,7 +12,7 @@ public class RecordController : MonoBehaviour {
     // Use this for initialization
     void Start() {
 
-        if (PlayerPrefs.GetString("gameMode") == "GamePlay") {
+        if (PlayerPrefs.GetString("gameMode") != "NoWall") {
             GameObject.Find("PointsText").GetComponent<Text>().text = RankingClassic.GetCurrentPoints().ToString();
         } else {
             GameObject.Find("PointsText").GetComponent<Text>().text = RankingNoWall.GetCurrentPoints().ToString();
@@ -30,7 +30,7 @@ public class RecordController : MonoBehaviour {
     public void SaveRecord() {
         string name = GameObject.Find("InputField").GetComponent<InputField>().text;
 
-        if (PlayerPrefs.GetString("gameMode") == "GamePlay") {
+        if (PlayerPrefs.GetString("gameMode") != "NoWall") {
 
             //Add to the ranking into its position.
             RankingClassic.InsertItem(new RankingItem(name, RankingClassic.GetCurrentPoints()));
