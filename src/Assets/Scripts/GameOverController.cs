@@ -56,7 +56,7 @@ public class GameOverController : MonoBehaviour {
 	}
 	
 	public void next(){
-		GameObject l = (GameObject)Instantiate (loading);
+		GameObject l = Instantiate (loading);
 		if (PlayerPrefs.GetString("controlMode") == "vertical"){
 			l.transform.SetParent (GameObject.Find ("CanvasVer").transform, false);
 		}else{

@@ -35,7 +35,7 @@ public class GeneratePieces : MonoBehaviour {
 		if (active) {
 			nextPiece = Random.Range (0, 7);
 			nextPiece = Random.Range (0, 7);
-			GameObject newPiece = Instantiate (pieces [nextPiece], startPosition, Quaternion.identity) as GameObject;
+			GameObject newPiece = Instantiate (pieces [nextPiece], startPosition, Quaternion.identity);
 			newPiece.tag = "CurrentPiece";
 		}
 	}

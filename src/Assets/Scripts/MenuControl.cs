@@ -48,7 +48,7 @@ public class MenuControl : MonoBehaviour {
 
 	public void askForLevel(string levelname){
 		playSound ();
-		GameObject l = (GameObject)Instantiate (loading);
+		GameObject l = Instantiate (loading);
 		if (Application.loadedLevelName == "GamePlay" || Application.loadedLevelName == "NoWall") {
 			if (PlayerPrefs.GetString("controlMode") == "vertical"){
 				l.transform.SetParent (GameObject.Find ("CanvasVer").transform, false);
