@@ -14,7 +14,7 @@ public static class RankingController {
 
     private static void CreateDefaultClassicNames() {
         string defaultName = "Classic ";
-        for (int i = 0; i < 10; ++i) {
+        for (int i = 0; i < RankingClassic.GetMax(); ++i) {
 
             if (!PlayerPrefs.HasKey("cPos" + i)) {
                 PlayerPrefs.SetString("cPos" + i, defaultName + i);
@@ -24,7 +24,7 @@ public static class RankingController {
 
     private static void CreateDefaultClassicPoints() {
         int pts = 10000;
-        for (int i = 0; i < 10; ++i) {
+        for (int i = 0; i < RankingClassic.GetMax(); ++i) {
             if (!PlayerPrefs.HasKey("cPoints" + i)) {
                 PlayerPrefs.SetInt("cPoints" + i, pts - i * 1000);
             }
@@ -43,7 +43,7 @@ public static class RankingController {
 
     private static void CreateDefaultNoWallNames() {
         string defaultName = "NoWall ";
-        for (int i = 0; i < 10; ++i) {
+        for (int i = 0; i < RankingNoWall.GetMax(); ++i) {
 
             if (!PlayerPrefs.HasKey("nPos" + i)) {
                 PlayerPrefs.SetString("nPos" + i, defaultName + i);
@@ -53,7 +53,7 @@ public static class RankingController {
 
     private static void CreateDefaultNoWallPoints() {
         int pts = 10000;
-        for (int i = 0; i < 10; ++i) {
+        for (int i = 0; i < RankingNoWall.GetMax(); ++i) {
             if (!PlayerPrefs.HasKey("nPoints" + i)) {
                 PlayerPrefs.SetInt("nPoints" + i, pts - i * 1000);
             }
