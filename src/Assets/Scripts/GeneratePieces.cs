@@ -34,7 +34,6 @@ public class GeneratePieces : MonoBehaviour {
 	public void GenerateNewPiece(){
 		if (active) {
 			nextPiece = Random.Range (0, pieces.Length);
-			nextPiece = Random.Range (0, pieces.Length);
 			GameObject newPiece = Instantiate (pieces [nextPiece], startPosition, Quaternion.identity);
 			newPiece.tag = "CurrentPiece";
 		}
