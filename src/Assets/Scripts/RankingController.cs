@@ -97,9 +97,7 @@ public static class RankingController {
 
             if (i == 0) tempString = string.Empty;
 
-            string temp = RankingClassic.GetItem(i).GetName();
-
-            tempString += temp + "\n";
+            tempString += RankingClassic.GetItem(i).GetName() + "\n";
         }
         GameObject.Find("Names").GetComponent<Text>().text = tempString;
 
@@ -113,9 +111,7 @@ public static class RankingController {
 
             if (i == 0) tempString = string.Empty;
 
-            string temp = RankingNoWall.GetItem(i).GetName();
-
-            tempString += temp + "\n";
+            tempString += RankingNoWall.GetItem(i).GetName() + "\n";
         }
         GameObject.Find("Names").GetComponent<Text>().text = tempString;
 
@@ -130,9 +126,7 @@ public static class RankingController {
 
             if (i == 0) tempString = string.Empty;
 
-            string temp = RankingClassic.GetItem(i).GetPoints().ToString();
-
-            tempString += temp + "\n";
+            tempString += RankingClassic.GetItem(i).GetPoints().ToString() + "\n";
         }
         GameObject.Find("Points").GetComponent<Text>().text = tempString;
     }
@@ -145,9 +139,7 @@ public static class RankingController {
 
             if (i == 0) tempString = string.Empty;
 
-            string temp = RankingNoWall.GetItem(i).GetPoints().ToString();
-
-            tempString += temp + "\n";
+            tempString += RankingNoWall.GetItem(i).GetPoints().ToString() + "\n";
         }
         GameObject.Find("Points").GetComponent<Text>().text = tempString;
     }
